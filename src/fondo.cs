@@ -1,0 +1,38 @@
+using UnityEngine;
+
+/// <summary>
+/// Scrolls the material's texture sideways and speeds up the scroll over time.
+/// </summary>
+public class fondo : MonoBehaviour
+{
+
+    public float Speed = 1.5f;
+    private float Speed2;
+    public float step = 0.5f;
+
+    private Vector2 FondoPos;
+    
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        // Working copy so Speed stays the inspector's starting value while Speed2 grows.
+        Speed2 = Speed;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        MoveFondo();
+    }
+    void MoveFondo()
+    {
+        FondoPos += new Vector2(Time.deltaTime * Speed2, 0);
+        // Speed rises linearly: with Speed 1.5 and step 0.5, after 10 seconds the scroll runs at
+        // 6.5 units per second.
+        Speed2 += step * Time.deltaTime;
+        // Accessing .material creates a per-renderer material instance, so the offset does not
+        // change the shared asset.
+        GetComponent<Renderer>().material.mainTextureOffset = FondoPos;
+    }
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class intrucciones : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+
+    /// <summary>
+    /// Both buttons load the same scene.
+    /// </summary>
+    public void skip()
+    {
+        SceneManager.LoadScene("nivel 1");
+    }
+    public void back()
+    {
+        SceneManager.LoadScene("nivel 1");
+    }
+}
