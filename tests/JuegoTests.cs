@@ -30,13 +30,22 @@ public class JuegoTests
 
     static GameObject Primera() => Engine.Objects.FirstOrDefault(o => o.tag == "flecha");
 
+    /// <summary>Plays lines with those keys while seguir holds, a hundred at most; returns the last screen.</summary>
+    static string Mientras(Func<bool> seguir, string teclas = "")
+    {
+        string pantalla = null;
+        for (int i = 0; i < 100 && seguir(); i++)
+        {
+            pantalla = Juego.Linea(teclas);
+        }
+        Assert.False(seguir());
+        return pantalla;
+    }
+
     /// <summary>Lets time pass until there is an arrow and the oldest one's x is below x.</summary>
     static GameObject Hasta(float x)
     {
-        while (Primera() == null || Primera().transform.position.x >= x)
-        {
-            Juego.Linea("");
-        }
+        Mientras(() => Primera() == null || Primera().transform.position.x >= x);
         return Primera();
     }
 
@@ -96,29 +105,26 @@ public class JuegoTests
     public void TeclasFueraDeLaZonaNoPuntuan()
     {
         AlNivel1();
-        while (Primera().transform.position.x > 2.7f)
-        {
-            Juego.Linea("q w e down");
-        }
+        GameObject flecha = Primera();
+        Mientras(() => Engine.Objects.Contains(flecha) && flecha.transform.position.x > 2.7f, "q w e down");
         Assert.Equal("Score: 0", Score());
-        Assert.Contains(Primera(), Engine.Objects);
+        Assert.Contains(flecha, Engine.Objects);
     }
 
     [Fact]
     public void DownSoloPuntuaConUnaPulsacionNueva()
     {
         AlNivel1();
-        GameObject flecha;
-        while ((flecha = Hasta(2.5f)).name != "logicaflechadown")
+        GameObject flecha = Hasta(2.5f);
+        for (int i = 0; i < 60 && flecha.name != "logicaflechadown"; i++)
         {
             Juego.Linea(Teclas[Hasta(1.2f).name]);
+            flecha = Hasta(2.5f);
         }
+        Assert.Equal("logicaflechadown", flecha.name);
         logicalimite casilla = GameObject.Find("casillalimite").GetComponent<logicalimite>();
         int antes = casilla.score;
-        while (flecha.transform.position.x >= 1.2f)
-        {
-            Juego.Linea("down");
-        }
+        Mientras(() => Engine.Objects.Contains(flecha) && flecha.transform.position.x >= 1.2f, "down");
         Juego.Linea("down");
         Assert.Equal(antes, casilla.score);
         Assert.Contains(flecha, Engine.Objects);
@@ -133,13 +139,10 @@ public class JuegoTests
     {
         AlNivel1();
         Health health = GameObject.Find("muro").GetComponent<Health>();
-        string pantalla = "";
+        string pantalla = null;
         for (int perdidas = 1; perdidas <= 3; perdidas++)
         {
-            while (!sonidos.ToString().EndsWith("miss" + Environment.NewLine))
-            {
-                pantalla = Juego.Linea("");
-            }
+            pantalla = Mientras(() => !sonidos.ToString().EndsWith("miss" + Environment.NewLine));
             if (perdidas < 3)
             {
                 Assert.StartsWith("nivel 1", pantalla);
