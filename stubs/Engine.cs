@@ -36,7 +36,6 @@ namespace UnityStandIn
         /// <summary>Opens a scene at once, with no keys held.</summary>
         public static void Load(string name)
         {
-            destroyed.Clear();
             keys = new HashSet<string>();
             pendingScene = name;
             EndOfFrame();
@@ -48,22 +47,19 @@ namespace UnityStandIn
             Time.deltaTime = deltaTime;
             previousKeys = keys;
             keys = new HashSet<string>(held);
-            foreach (MonoBehaviour b in Behaviours().Where(b => !b.started && b.enabled))
+            // Taken once, so that what this frame creates starts and updates from the next one.
+            List<MonoBehaviour> behaviours = objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToList();
+            foreach (MonoBehaviour b in behaviours.Where(b => !b.started))
             {
                 b.started = true;
                 Send(b, "Start");
             }
             Triggers();
-            foreach (MonoBehaviour b in Behaviours().Where(b => b.enabled))
+            foreach (MonoBehaviour b in behaviours)
             {
                 Send(b, "Update");
             }
             EndOfFrame();
-        }
-
-        static List<MonoBehaviour> Behaviours()
-        {
-            return objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
         }
 
         static void Send(Component c, string message, params object[] args)
@@ -99,13 +95,12 @@ namespace UnityStandIn
 
         static void Message(BoxCollider2D a, BoxCollider2D b, string message)
         {
-            foreach (MonoBehaviour m in a.gameObject.components.OfType<MonoBehaviour>().ToList())
+            foreach ((BoxCollider2D to, BoxCollider2D other) in new[] { (a, b), (b, a) })
             {
-                Send(m, message, b);
-            }
-            foreach (MonoBehaviour m in b.gameObject.components.OfType<MonoBehaviour>().ToList())
-            {
-                Send(m, message, a);
+                foreach (MonoBehaviour m in to.gameObject.components.OfType<MonoBehaviour>().ToList())
+                {
+                    Send(m, message, other);
+                }
             }
         }
 
