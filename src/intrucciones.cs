@@ -16,7 +16,7 @@ public class intrucciones : MonoBehaviour
     }
 
     /// <summary>
-    /// Both buttons load the same scene.
+    /// skip opens the level; back returns to the start screen.
     /// </summary>
     public void skip()
     {
@@ -24,6 +24,6 @@ public class intrucciones : MonoBehaviour
     }
     public void back()
     {
-        SceneManager.LoadScene("nivel 1");
+        SceneManager.LoadScene("MenuInicio");
     }
 }

@@ -60,13 +60,12 @@ public class JuegoTests
     }
 
     [Fact]
-    public void SkipYBackAbrenNivel1()
+    public void SkipAbreNivel1YBackVuelveAlMenu()
     {
         Juego.Linea("space");
-        Assert.StartsWith("nivel 1 | Score: 0 | hearts: full full full", Juego.Linea("skip"));
-        Juego.Iniciar();
+        Assert.Equal("MenuInicio", Juego.Linea("back"));
         Juego.Linea("space");
-        Assert.StartsWith("nivel 1", Juego.Linea("back"));
+        Assert.StartsWith("nivel 1 | Score: 0 | hearts: full full full", Juego.Linea("skip"));
     }
 
     [Fact]
